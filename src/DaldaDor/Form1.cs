@@ -5,6 +5,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -23,7 +24,7 @@ namespace DaldaDor
         private bool isDragging = false;
         private Point startPoint;
         Dictionary<string, string> fileIndex;
-        string linkUrl = "https://links.example/links.txt";
+        string linkUrl = ConfigurationManager.AppSettings["linkUrl"];
 
         public Form1()
         {

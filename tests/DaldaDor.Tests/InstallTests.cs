@@ -56,10 +56,13 @@ namespace DaldaDor.Tests
         public void SteamReplacesEveryAssetWithItsPayloadAndLeavesTheRestAlone()
         {
             string game = NewGame();
+            using (var links = new LinkList())
             using (var ui = new Ui())
             {
                 Install(ui, game);
-                Assert.Equal(new[] { Notice, "Türkçe yama kuruldu!" }, ui.Messages.Take(2));
+                Assert.Equal(new[] { Notice, "Türkçe yama kuruldu!" }, ui.Messages);
+                ui.Pump(() => links.Opened.Length == 3);
+                Assert.Equal(links.Lines.Skip(5), links.Opened);
             }
             foreach (string resourcesFile in new[] { "resources.assets", "sharedassets0.assets" })
                 Assert.Equal(Game.AssetsFile(resourcesFile, Payload), File.ReadAllBytes(AssetsPath(game, resourcesFile)));
