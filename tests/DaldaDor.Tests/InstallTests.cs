@@ -12,14 +12,9 @@ namespace DaldaDor.Tests
         private static readonly Encoding Latin1 = Encoding.GetEncoding(28591);
         private const string Notice = "Türkçe yama, Tamam butonuna tıklandıktan en geç 40-50 saniye içerisinde kurulacaktır, lütfen \"Türkçe Yama Kuruldu\" yazısını görene kadar bekleyin. İyi oyunlar.";
 
-        private static string NewFolder()
-        {
-            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        }
-
         private static string NewGame()
         {
-            string game = NewFolder();
+            string game = Ui.NewFolder();
             Game.Write(game);
             return game;
         }
@@ -71,7 +66,7 @@ namespace DaldaDor.Tests
         [Fact]
         public void EpicOnAFolderWithoutTheGameFindsNoGameAndWritesNothing()
         {
-            string folder = NewFolder();
+            string folder = Ui.NewFolder();
             using (var ui = new Ui())
             {
                 Install(ui, folder, "epicButton");

@@ -20,13 +20,12 @@ namespace DaldaDor.Tests
             Address + "sponsor.png", "https://sponsor.example/page",
             "https://solmevo.example/tesekkurler", "https://discord.example/duyurular", "https://youtube.example/rehber"
         };
-        private readonly string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-        private readonly HttpListener listener = new HttpListener();
+                private readonly HttpListener listener = new HttpListener();
         private readonly byte[] sponsorImage;
 
         public LinkList()
         {
-            Directory.SetCurrentDirectory(folder);
+            Directory.SetCurrentDirectory(Ui.NewFolder());
             LayBrowser();
             using (var image = new Bitmap(4, 8))
             using (var png = new MemoryStream())

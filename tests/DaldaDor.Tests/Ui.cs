@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -28,6 +29,11 @@ namespace DaldaDor.Tests
             Form = new Form1();
             Form.Show();
             Pump(() => Find<TextBox>("dosyakonumu").Text != "");
+        }
+
+        public static string NewFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
         }
 
         public T Find<T>(string name) where T : Control

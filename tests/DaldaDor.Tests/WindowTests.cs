@@ -31,7 +31,7 @@ namespace DaldaDor.Tests
         {
             using (var ui = new Ui())
             {
-                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+                string folder = Ui.NewFolder();
                 ui.FolderToPick = folder;
                 ui.Find<Button>("dosyaseç").PerformClick();
                 Assert.Equal(folder, ui.Find<TextBox>("dosyakonumu").Text);
