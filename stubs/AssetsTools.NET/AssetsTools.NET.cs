@@ -198,17 +198,22 @@ namespace AssetsTools.NET
 
             int objectCount = (int)Read(pos, 4);
             pos += 4;
-            int startSize = formatVersion >= 22 ? 8 : 4;
             for (int i = 0; i < objectCount; i++)
             {
                 pos = (pos + 3) & ~3;
                 var info = new AssetFileInfo { EntryOffset = pos, PathId = Read(pos, 8) };
-                info.ByteStart = Read(pos + 8, startSize);
-                info.ByteSize = (uint)Read(pos + 8 + startSize, 4);
-                info.TypeId = classIds[(int)Read(pos + 12 + startSize, 4)];
+                info.ByteStart = Read(pos + 8, ByteStartSize);
+                info.ByteSize = (uint)Read(pos + 8 + ByteStartSize, 4);
+                info.TypeId = classIds[(int)Read(pos + 12 + ByteStartSize, 4)];
                 assetInfos.Add(info);
-                pos += 16 + startSize;
+                pos += 16 + ByteStartSize;
             }
+        }
+
+        // Byte starts in the object table are i64 from format version 22, u32 before.
+        private int ByteStartSize
+        {
+            get { return formatVersion >= 22 ? 8 : 4; }
         }
 
         public List<AssetFileInfo> GetAssetsOfType(AssetClassID typeId)
@@ -220,7 +225,6 @@ namespace AssetsTools.NET
         {
             byte[] metadata = new byte[DataOffset];
             Array.Copy(Data, metadata, DataOffset);
-            int startSize = formatVersion >= 22 ? 8 : 4;
             var objects = new MemoryStream();
             foreach (var info in assetInfos)
             {
@@ -232,8 +236,8 @@ namespace AssetsTools.NET
                 }
                 objects.SetLength((objects.Length + 7) & ~7);
                 objects.Position = objects.Length;
-                WriteInteger(metadata, info.EntryOffset + 8, startSize, objects.Position, bigEndian);
-                WriteInteger(metadata, info.EntryOffset + 8 + startSize, 4, bytes.Length, bigEndian);
+                WriteInteger(metadata, info.EntryOffset + 8, ByteStartSize, objects.Position, bigEndian);
+                WriteInteger(metadata, info.EntryOffset + 8 + ByteStartSize, 4, bytes.Length, bigEndian);
                 objects.Write(bytes, 0, bytes.Length);
             }
             long fileSize = DataOffset + objects.Length;
