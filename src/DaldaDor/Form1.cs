@@ -157,38 +157,54 @@ namespace DaldaDor
                 }
             }
         }
-        private void steamButton_Click(object sender, EventArgs e)
+        private async void steamButton_Click(object sender, EventArgs e)
         {
             string exeIsmi = "NINJA GAIDEN Ragebound.exe";
             int exeBoyut = 608256;
 
 
-            Downloader(
-                gameRootDir: dosyakonumu.Text,
-                dataDirName: "NINJA GAIDEN Ragebound_Data",
-                exeIsmi: exeIsmi,
-                exeBoyut: exeBoyut,
-                list: ReplaceList,
-                hasCatalog: false,
-                isBase64Encoded: false
-            );
+            try
+            {
+                await Downloader(
+                    gameRootDir: dosyakonumu.Text,
+                    dataDirName: "NINJA GAIDEN Ragebound_Data",
+                    exeIsmi: exeIsmi,
+                    exeBoyut: exeBoyut,
+                    list: ReplaceList,
+                    hasCatalog: false,
+                    isBase64Encoded: false
+                );
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Hata: " + ex.Message, "Solmevo Çeviri");
+                progressBar1.Visible = false;
+            }
         }
 
-        private void epicButton_Click(object sender, EventArgs e)
+        private async void epicButton_Click(object sender, EventArgs e)
         {
             string exeIsmi = "NINJA GAIDEN Ragebound.exe";
             int exeBoyut = 608256;
 
 
-            Downloader(
-                gameRootDir: dosyakonumu.Text,
-                dataDirName: "NINJA GAIDEN Ragebound_Data",
-                exeIsmi: exeIsmi,
-                exeBoyut: exeBoyut,
-                list: ReplaceList,
-                hasCatalog: false,
-                isBase64Encoded: false
-            );
+            try
+            {
+                await Downloader(
+                    gameRootDir: dosyakonumu.Text,
+                    dataDirName: "NINJA GAIDEN Ragebound_Data",
+                    exeIsmi: exeIsmi,
+                    exeBoyut: exeBoyut,
+                    list: ReplaceList,
+                    hasCatalog: false,
+                    isBase64Encoded: false
+                );
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Hata: " + ex.Message, "Solmevo Çeviri");
+                progressBar1.Visible = false;
+            }
         }
         private void gamepassButton_Click(object sender, EventArgs e)
         {

@@ -64,13 +64,15 @@ namespace DaldaDor.Tests
         }
 
         [Fact]
-        public void EpicOnAFolderWithoutTheGameFindsNoGameAndWritesNothing()
+        public void EpicOnAFolderWithoutTheGameOrOnAMissingFolderSaysSoAndWritesNothing()
         {
             string folder = Ui.NewFolder();
             using (var ui = new Ui())
             {
                 Install(ui, folder, "epicButton");
                 Assert.Equal(new[] { "Oyun bulunamadı!" }, ui.Messages);
+                Install(ui, Path.Combine(folder, "missing"), "epicButton");
+                Assert.StartsWith("Hata: ", Assert.Single(ui.Messages));
             }
             Assert.Empty(Directory.EnumerateFileSystemEntries(folder));
         }
