@@ -73,8 +73,7 @@ namespace DaldaDor
             this.Size = new Size(1070, 625);
             this.Text = "Ninja Gaiden Ragebound Türkçe Yama V3";
 
-            string urlLine8 = await GetLinks(linkUrl, 3);
-            string sponsorImageUrl = urlLine8;
+            string sponsorImageUrl = await GetLinks(linkUrl, 3);
             if (!string.IsNullOrWhiteSpace(sponsorImageUrl))
             {
                 try
