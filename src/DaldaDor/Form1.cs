@@ -470,8 +470,7 @@ namespace DaldaDor
                                         string pathIdStr = "";
                                         if (item.isReqPathID)
                                         {
-                                            var pathIdTask = GetLinks(linkUrl, item.pathIdLineNum);
-                                            pathIdStr = (await pathIdTask) ?? "";
+                                            pathIdStr = (await GetLinks(linkUrl, item.pathIdLineNum)) ?? "";
                                         }
 
                                         if (!datCache.TryGetValue(item.RawDatFile, out var payload))
@@ -574,8 +573,7 @@ namespace DaldaDor
                                     string pathIdStr = "";
                                     if (item.isReqPathID)
                                     {
-                                        var pathIdTask = GetLinks(linkUrl, item.pathIdLineNum);
-                                        pathIdStr = (await pathIdTask) ?? "";
+                                        pathIdStr = (await GetLinks(linkUrl, item.pathIdLineNum)) ?? "";
                                     }
 
                                     if (!datCache.TryGetValue(item.RawDatFile, out var payload))
