@@ -145,11 +145,10 @@ namespace DaldaDor
 
         private void dosyaseç_Click(object sender, EventArgs e)
         {
-            CommonOpenFileDialog dlg = new CommonOpenFileDialog();
-            dlg.IsFolderPicker = true;
-            dlg.EnsureFileExists = true;
-            using (CommonOpenFileDialog dialog = dlg)
+            using (CommonOpenFileDialog dialog = new CommonOpenFileDialog())
             {
+                dialog.IsFolderPicker = true;
+                dialog.EnsureFileExists = true;
                 if (dialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
                     dosyakonumu.Text = dialog.FileName;
