@@ -672,14 +672,12 @@ namespace DaldaDor
             string urlLine6 = await GetLinks(linkUrl, 6);
             if (IsWebLink(urlLine6))
             {
-                var psi = new System.Diagnostics.ProcessStartInfo { FileName = urlLine6, UseShellExecute = true };
-                System.Diagnostics.Process.Start(psi);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = urlLine6, UseShellExecute = true });
             }
             string urlLine7 = await GetLinks(linkUrl, 7);
             if (IsWebLink(urlLine7))
             {
-                var psi = new System.Diagnostics.ProcessStartInfo { FileName = urlLine7, UseShellExecute = true };
-                System.Diagnostics.Process.Start(psi);
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo { FileName = urlLine7, UseShellExecute = true });
             }
 
             progressBar1.Visible = false;
