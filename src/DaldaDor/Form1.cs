@@ -155,48 +155,44 @@ namespace DaldaDor
                 }
             }
         }
-        private async void steamButton_Click(object sender, EventArgs e)
+        private void steamButton_Click(object sender, EventArgs e)
         {
             string exeIsmi = "NINJA GAIDEN Ragebound.exe";
             int exeBoyut = 608256;
 
 
-            try
-            {
-                await Downloader(
-                    gameRootDir: dosyakonumu.Text,
-                    dataDirName: "NINJA GAIDEN Ragebound_Data",
-                    exeIsmi: exeIsmi,
-                    exeBoyut: exeBoyut,
-                    list: ReplaceList,
-                    hasCatalog: false,
-                    isBase64Encoded: false
-                );
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Hata: " + ex.Message, "Solmevo Çeviri");
-                progressBar1.Visible = false;
-            }
+            ShowInstallErrors(Downloader(
+                gameRootDir: dosyakonumu.Text,
+                dataDirName: "NINJA GAIDEN Ragebound_Data",
+                exeIsmi: exeIsmi,
+                exeBoyut: exeBoyut,
+                list: ReplaceList,
+                hasCatalog: false,
+                isBase64Encoded: false
+            ));
         }
 
-        private async void epicButton_Click(object sender, EventArgs e)
+        private void epicButton_Click(object sender, EventArgs e)
         {
             string exeIsmi = "NINJA GAIDEN Ragebound.exe";
             int exeBoyut = 608256;
 
 
+            ShowInstallErrors(Downloader(
+                gameRootDir: dosyakonumu.Text,
+                dataDirName: "NINJA GAIDEN Ragebound_Data",
+                exeIsmi: exeIsmi,
+                exeBoyut: exeBoyut,
+                list: ReplaceList,
+                hasCatalog: false,
+                isBase64Encoded: false
+            ));
+        }
+        private async void ShowInstallErrors(Task install)
+        {
             try
             {
-                await Downloader(
-                    gameRootDir: dosyakonumu.Text,
-                    dataDirName: "NINJA GAIDEN Ragebound_Data",
-                    exeIsmi: exeIsmi,
-                    exeBoyut: exeBoyut,
-                    list: ReplaceList,
-                    hasCatalog: false,
-                    isBase64Encoded: false
-                );
+                await install;
             }
             catch (Exception ex)
             {
